@@ -956,6 +956,10 @@ public class GDI
 		return R | (G << 8) | (B << 16);
 	}
 }
+// Win32 values of the pen, stock-object and raster-operation arguments of GDI
+public enum PenStyles { PS_SOLID = 0, PS_DOT = 2 }
+public enum BrushStyles { NULL_BRUSH = 5 }
+public enum drawingMode { R2_XORPEN = 7 }
 public class BIRDCONV
 {
 	[DllImport("BirdConv.dll")]

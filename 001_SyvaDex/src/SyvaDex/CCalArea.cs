@@ -1,5 +1,4 @@
 using System.IO;
-using SyvaDex.GlobalObjects;
 
 namespace SyvaDex
 {
@@ -236,8 +235,8 @@ namespace SyvaDex
 
         public void SelLBnd(double mx, double my, out int idy, out int idx)
         {
-            idy = (int)GlobalObjects.GlobalObjects.ymarume(my / MeshPitch, 0);
-            idx = (int)GlobalObjects.GlobalObjects.ymarume(mx / MeshPitch, 0);
+            idy = (int)GlobalObjects.ymarume(my / MeshPitch, 0);
+            idx = (int)GlobalObjects.ymarume(mx / MeshPitch, 0);
         }
 
         #endregion

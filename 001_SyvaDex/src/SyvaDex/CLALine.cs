@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.IO;
-using SyvaDex.GlobalObjects;
 
 namespace SyvaDex
 {
@@ -142,7 +141,7 @@ namespace SyvaDex
                     ps = PointSt[i];
                     pe = PointEd[i];
 
-                    if (GlobalObjects.GlobalObjects.dcal_asi(ps.x, ps.y, pe.x, pe.y, mx, my, out x, out y, 0) == 0)
+                    if (GlobalObjects.dcal_asi(ps.x, ps.y, pe.x, pe.y, mx, my, out x, out y, 0) == 0)
                     {
                         dis = Math.Pow(x - mx, 2) + Math.Pow(y - my, 2);
                     }

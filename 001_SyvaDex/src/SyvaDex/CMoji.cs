@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using SyvaDex.GlobalObjects;
 
 namespace SyvaDex
 {

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using SyvaDex.GlobalObjects;
 
 namespace SyvaDex
 {
@@ -146,7 +145,7 @@ namespace SyvaDex
         #region  コンストラクタ
         public CSansyutu()
         {
-            my_MaxCount = GlobalObjects.GlobalObjects.MAX_SANSYUTU;
+            my_MaxCount = GlobalObjects.MAX_SANSYUTU;
             Sansyutu = new CSansyutuZokusei[my_MaxCount];
         }
         #endregion

@@ -56,4 +56,10 @@ namespace SyvaDex
             base.WndProc(ref m);
         }
     }
+    // Win32 window-message numbers that WndProc compares with
+    static class Constants
+    {
+        public const int WM_SYSCOMMAND = 0x0112;
+        public const int SC_CLOSE = 0xF060;
+    }
 }

@@ -29,7 +29,7 @@ namespace SyvaDex
             string mdbFilname = sourcename;
             double zumenAngle = 0.0;    /* 図面回転角 */
             double zumenScale = 1;        /* 図面縮尺 */
-            CWindArea WindArea = GlobalObjects.WindArea;
+            int WindArea = GlobalObjects.WindArea;
             double xz = 0.0, yz = 0.0;
             int sw;
 

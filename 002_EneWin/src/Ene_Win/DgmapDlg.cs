@@ -3,7 +3,6 @@ namespace Ene_Win;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using GARDENIALicense2;
 
 public partial class DgmapDlg : Form
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data;
 using System.Drawing.Drawing2D;
-using AECLicense;
 
 namespace Ene_Win
 {

@@ -5,8 +5,6 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
-using AEC;
-using AEC.MathLib;
 
 using AECLicense2;
 

@@ -3,7 +3,6 @@ using System.Text;
 using System.IO;
 using System.Windows.Forms;
 
-using cydaVel35.GARDENIA;
 
 namespace Ene_Win
 {

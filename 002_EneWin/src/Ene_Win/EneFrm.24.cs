@@ -1,10 +1,8 @@
-using AecMainFrame96;
 using System;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using System.Security.AccessControl;
-using AecDb;
 
 namespace Ene_Win
 {

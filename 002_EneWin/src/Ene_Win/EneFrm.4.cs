@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using Gardenia_ProtectLibrary;
 
 namespace Ene_Win
 {

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Drawing;
 using System.Windows.Forms;
-using AECLib;
 
 namespace Ene_Win {
     public partial class EneFrm {

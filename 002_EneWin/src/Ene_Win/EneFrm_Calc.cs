@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.IO;
 
-using GARDENIA_PRG_UTL;
 
 namespace Ene_Win
 {

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Ene_Win.Properties;
-using AecLicenseUpdate;
 using System.Runtime.CompilerServices;
 using System.IO;
 

@@ -4,7 +4,6 @@ using System.Text;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Drawing.Printing;
-using Ene.Lics;
 
 namespace Ene_Win
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Fenritra.INFAEC;
-using Template;
 
 namespace Ene_Win
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using AecLib2;
 using System.Drawing;
 
 namespace Ene_Win

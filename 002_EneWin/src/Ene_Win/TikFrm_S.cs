@@ -1,4 +1,3 @@
-using AEC;
 using System;
 using System.Drawing.Drawing2D;
 using System.Linq;
