@@ -94,6 +94,7 @@ public class CLineZokusei
 
 public class CLine
 {
+	public static class flag_st { public const int clf_enable = 1; }	// 地形線
 	private Int32 my_Count;        // 総線数
 	private Int32 my_MaxCount;     // 線の数
 	private Int32 my_IncCnt;       // 拡張増加数
@@ -448,3 +449,7 @@ public class CLine
 		}	
 	}
 }
+
+// Line flags (CLineZokusei.GetFlag) and shapes (GetLineShape) by name; HL_SAYU and LH_RIKEI are set by no line here
+public enum LineH_TYPE { LH_SYOKEI = 1, HL_RYOKEI = 2, HL_KESSEN = 3, HL_SAYU = 5, LH_RIKEI = 6 }
+public enum LineSHAPE_TYPE { LS_SENBUN = 0 }

@@ -44,6 +44,25 @@ class GlobalObjects
 	public static int AROHDINC = 100;
 	public static int VKANJIINC = 100;
 	public static int JUNINC = 5000;
+	// Sizes of the tables that EneFrm's field initializers make; its constructor remakes them
+	public static int MAX_FORMCOUNT = MAX_ZMNINF;
+	public static int MAX_MOJI = MAX_ZMNINF;
+	public static int MAX_KINDOFDH = 4;
+	public static int SANSYUTUMAX = MAX_SANSYUTU;
+	public static int MAX_CHECKPOINT = MAX_CALAREA;
+	public static int MAX_CHECKLINE = MAX_CALAREA;
+	public static int M_MAX_JIN = 0;		// triangle tables are sized when the triangles are made
+	public static int M_MAX_LINE = 0;
+	public static int LTMAX = LTYPEINC;
+	public static int LYMAX = LAYERINC;
+	public static int DLMAX = DLINEINC;
+	public static int PLMAX = PLLINEINC;
+	public static int APMAX = APLOFFINC;
+	public static int GCMAX = GCIRINC;
+	public static int ARMAX = AROHDINC;
+	public static int VCHAMAX = VKANJIINC;
+	public static int JUNMAX = JUNINC;
+	public static int CROSSDG = 0, VERTDG = 1, DOWNDG = 2, HIZMDG = 3, UPDG = 4, FILLDG = 5;
 
 	/// <summary>
 	/// Translate by (kx,ky), rotate by cs/sn, scale, then offset by (gx,gy). For example, (2,0)
@@ -925,7 +944,7 @@ public class GDI
 	int ulCornerX, int ulCornerY, int lrCornerX, int lrCornerY);
 
 	[DllImport("gdi32.dll")]
-	internal static extern IntPtr MoveToEx(IntPtr hdc, int x, int y, int oldp);
+	internal static extern IntPtr MoveToEx(IntPtr hdc, int x, int y, int oldp = 0);
 
 	[DllImport("gdi32.dll")]
 	internal static extern bool LineTo(IntPtr hdc, int x, int y);

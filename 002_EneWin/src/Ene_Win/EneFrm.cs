@@ -100,7 +100,7 @@ namespace Ene_Win
 		double P_y0 = 0.0;
 		double P_xb = 0.0;
 		double P_yb = 0.0;
-		public CPolyLine m_pPolyLine = new CPolyLine(2, 2, true);
+		public CPolyLine m_pPolyLine = new CPolyLine();
 		public double DeP_X = 0.0;
 		public double DeP_Y = 0.0;
 		/// <summary>

@@ -307,8 +307,8 @@ namespace Ene_Win
             }
             for(int  i=0;i<((MainFrm)MdiParent).Block.GetCount();++i){
                 CBlockZokusei data = ((MainFrm)MdiParent).Block.GetZokusei(i);
-                data.SetStPnt(new Ene_Win.CPointD(9.9999999999e+007, 9.9999999999e+007));
-                data.SetEdPnt(new Ene_Win.CPointD(9.9999999999e+007, 9.9999999999e+007));
+                data.SetStPnt(new CPointD(9.9999999999e+007, 9.9999999999e+007));
+                data.SetEdPnt(new CPointD(9.9999999999e+007, 9.9999999999e+007));
             }
             pictureBox1.Refresh();
 
