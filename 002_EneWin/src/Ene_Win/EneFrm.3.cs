@@ -928,7 +928,7 @@ namespace Ene_Win
 
             try
             {
-                list = System.IO.Directory.GetFiles(((MainFrm)MdiParent).m_DefPathName);
+                list = Array.ConvertAll(System.IO.Directory.GetFiles(((MainFrm)MdiParent).m_DefPathName), f => f.Replace('/', '\\'));
             }
             catch
             {

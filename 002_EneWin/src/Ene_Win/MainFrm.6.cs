@@ -147,7 +147,7 @@ namespace Ene_Win
 			openFileDialog1.FileName = "";
 			if (openFileDialog1.ShowDialog() == System.Windows.Forms.DialogResult.OK)	//データファイルが選択されている
 			{
-				TikOpen(openFileDialog1.FileName);
+				TikOpen(openFileDialog1.FileName.Replace('/', '\\'));
 			}
 		}
 

@@ -54,7 +54,7 @@ namespace Ene_Win
             try
             {
                 // A missing or unreadable folder ends the command without a message.
-                wlist = Directory.GetFiles(m_DefPathName);
+                wlist = Array.ConvertAll(Directory.GetFiles(m_DefPathName), f => f.Replace('/', '\\'));
             }
             catch
             {
@@ -601,19 +601,25 @@ namespace Ene_Win
             SaveRecent();
         }
         // アプリケーションの終了
+        private bool m_Exiting;
         protected override void WndProc(ref Message m)
         {
             const int WM_CLOSE = 0x0010;
             // A close message ends the whole application instead of only this form, and it is not
-            // passed on to the base handler.
-            if (m.Msg == WM_CLOSE)
+            // passed on to the base handler; the close that Application.Exit itself sends to this
+            // form (Mono closes each form with WM_CLOSE) is.
+            if (m.Msg == WM_CLOSE && !m_Exiting)
             {
+                m_Exiting = true;
                 Application.Exit();
+                m_Exiting = false;
                 m.Result = IntPtr.Zero;
             }
             else
             {
                 base.WndProc(ref m);
+                // That close under Mono raises no FormClosed, which writes the settings.
+                if (m.Msg == WM_CLOSE) OnFormClosed(new FormClosedEventArgs(CloseReason.ApplicationExitCall));
             }
         }
         // MDIメイン画面を破棄した時

@@ -38,7 +38,7 @@ namespace Ene_Win
             string[] files;
             try
             {
-                files = System.IO.Directory.GetFiles(((MainFrm)MdiParent).m_DefPathName);
+                files = Array.ConvertAll(System.IO.Directory.GetFiles(((MainFrm)MdiParent).m_DefPathName), f => f.Replace('/', '\\'));
             }
             catch
             {
