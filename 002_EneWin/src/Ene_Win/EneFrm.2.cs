@@ -415,6 +415,8 @@ namespace Ene_Win
 
 		private void EneFrm_Resize(Object sender, System.EventArgs e)
 		{
+			// Mono scales the form to its font inside InitializeComponent, before MdiParent is set.
+			if (MdiParent == null) return;
 			(this.MdiParent as MainFrm).ScrollBar_SizeChange(this);
 			(this.MdiParent as MainFrm).PictureBox_SizeChange(this);
 		}

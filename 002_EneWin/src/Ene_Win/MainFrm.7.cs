@@ -570,7 +570,8 @@ namespace Ene_Win
             Menu_IniCheck();
             // The previous child's buttons are removed first, or each activation would add another
             // set. A child must own a ToolStrip named "toolStrip1" to be merged.
-            ToolStripManager.RevertMerge(toolStrip1);
+            // Mono throws here while nothing is merged yet, where Windows does nothing.
+            try { ToolStripManager.RevertMerge(toolStrip1); } catch (ArgumentNullException) { }
             if (this.ActiveMdiChild != null)
             {
                 //サブ画面のツールバーと結合

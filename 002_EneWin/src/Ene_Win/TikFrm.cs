@@ -411,6 +411,8 @@ namespace Ene_Win
 
         private void TikFrm_Resize(object sender, EventArgs e)
         {
+            // Mono scales the form to its font inside InitializeComponent, before MdiParent is set.
+            if (MdiParent == null) return;
             ((MainFrm)MdiParent).ScrollBar_SizeChange(this);
             ((MainFrm)MdiParent).PictureBox_SizeChange(this);
         }
