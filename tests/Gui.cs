@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using Ene_Win;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>
+/// Starts Ene_Win's main window the way Program.Main does, in a folder of its own, and answers
+/// the modal windows that a job opens.
+/// </summary>
+static class Gui
+{
+    public static string NewFolder()
+    {
+        string dir = Path.Combine(Path.GetTempPath(), "enewin-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(dir);
+        return dir;
+    }
+
+    /// <summary>Program.Main's steps with dir as the program's folder; the licence check is the program's own.</summary>
+    public static MainFrm Start(string dir)
+    {
+        GlobalObjects.gSysPath = dir;
+        Environment.CurrentDirectory = dir;
+        ProtectValues.g_WebLicense = new AECLicense2.Class1();
+        ProtectCPP.GetRegistry();
+        ProtectCPP.check_start();
+        var frm = new MainFrm();
+        frm.Show();
+        Application.DoEvents();
+        return frm;
+    }
+
+    /// <summary>Behind the licence check, for the tests of what it guards: only a test sets this.</summary>
+    public static void Licensed()
+    {
+        ProtectValues.ProtectType = 99;
+        ProtectValues.venvtype = 1;
+    }
+
+    public static T Field<T>(object o, string name) =>
+        (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+
+    public static void Click(object form, string item) => Field<ToolStripItem>(form, item).PerformClick();
+
+    /// <summary>
+    /// Runs job; each modal window that it opens goes in turn to the next answer (a window with
+    /// no answer left is closed). Returns the captions of the windows seen.
+    /// </summary>
+    public static List<string> Answer(Action job, params Action<Form>[] answers)
+    {
+        var seen = new List<string>();
+        var done = new HashSet<Form>();
+        int next = 0;
+        var timer = new Timer { Interval = 50 };
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form f in new List<Form>(Application.OpenForms.Cast()))
+            {
+                if (!f.Modal || !f.Visible || !done.Add(f)) continue;
+                seen.Add(f.Text);
+                if (next < answers.Length) answers[next++](f); else f.Close();
+            }
+        };
+        timer.Start();
+        try { job(); }
+        finally { timer.Dispose(); }
+        return seen;
+    }
+
+    static IEnumerable<Form> Cast(this FormCollection forms)
+    {
+        foreach (Form f in forms) yield return f;
+    }
+
+    /// <summary>Presses the window's OK (its AcceptButton).</summary>
+    public static void Ok(Form f) => ((Button)f.AcceptButton).PerformClick();
+}
