@@ -24,6 +24,7 @@ static class Gui
     /// <summary>Program.Main's steps with dir as the program's folder; the licence check is the program's own.</summary>
     public static MainFrm Start(string dir)
     {
+        ProtectValues.venvtype = 0;
         GlobalObjects.gSysPath = dir;
         Environment.CurrentDirectory = dir;
         ProtectValues.g_WebLicense = new AECLicense2.Class1();
@@ -75,6 +76,16 @@ static class Gui
     static IEnumerable<Form> Cast(this FormCollection forms)
     {
         foreach (Form f in forms) yield return f;
+    }
+
+    public static void OnOwnThread(Action job)
+    {
+        Exception error = null;
+        var thread = new System.Threading.Thread(() => { try { job(); } catch (Exception e) { error = e; } });
+        thread.SetApartmentState(System.Threading.ApartmentState.STA);
+        thread.Start();
+        thread.Join();
+        if (error != null) throw new Exception("on its own thread", error);
     }
 
     /// <summary>Presses the window's OK (its AcceptButton).</summary>

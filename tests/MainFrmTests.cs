@@ -45,3 +45,77 @@ public class MainFrmTests
         frm.Dispose();
     }
 }
+
+public class MainFrmFileTests
+{
+    [Fact]
+    public void NewDocumentBehindLicenceCheckIsListedByOpen()
+    {
+        string dir = Gui.NewFolder();
+        var frm = Gui.Start(dir);
+        Gui.Answer(() => Gui.Click(frm, "プロジェクトの新規作成MToolStripMenuItem"), f =>
+        {
+            ((ProjectDialog)f).txtPos.Text = dir;
+            ((ProjectDialog)f).txtProName.Text = "site";
+            Gui.Ok(f);
+        });
+        Gui.Licensed();
+        Gui.Answer(() => Gui.Click(frm, "新規作成NToolStripMenuItem"), f =>
+        {
+            ((NewFileDlg)f).txtName.Text = "calc";
+            Gui.Ok(f);
+        });
+        Assert.True(File.Exists(Path.Combine(dir, "site", "calc.ene")));
+        Assert.Equal("calc.ene", Assert.IsType<EneFrm>(frm.ActiveMdiChild).Text);
+
+        string[] listed = null;
+        Gui.Answer(() => Gui.Click(frm, "開くOToolStripMenuItem"), f =>
+        {
+            var dlg = (TreeDialog)f;
+            listed = dlg.lstFList.Items.Cast<string>().ToArray();
+            dlg.lstFList.SelectedIndex = 0;
+            Gui.Ok(dlg);
+        });
+        Assert.Equal(new[] { "［地形データ］site.tik", "［屈折データ］calc.ene" }, listed);
+        Assert.IsType<TikFrm>(frm.ActiveMdiChild);
+        frm.Dispose();
+    }
+}
+
+public class MainFrmSettingsTests
+{
+    [Fact]
+    public void ExitWritesSettingsAndRecentListThatTheNextStartReads()
+    {
+        string dir = Gui.NewFolder();
+        // the exit ends the message loop of its thread, so that run has a thread of its own
+        Gui.OnOwnThread(() =>
+        {
+            var first = Gui.Start(dir);
+            foreach (string name in new[] { "a", "b" })
+                Gui.Answer(() => Gui.Click(first, "プロジェクトの新規作成MToolStripMenuItem"), f =>
+                {
+                    ((ProjectDialog)f).txtPos.Text = dir;
+                    ((ProjectDialog)f).txtProName.Text = name;
+                    Gui.Ok(f);
+                });
+            Gui.Field<ToolStripMenuItem>(first, "起動時に最新バージョンをチェックCToolStripMenuItem").Checked = true;
+            Gui.Click(first, "アプリケーションの終了XToolStripMenuItem");
+        });
+        Assert.True(File.Exists(Path.Combine(dir, "PARAINI.DAT")));
+        Assert.Equal(2, File.ReadAllLines(Path.Combine(dir, "RECENT.TXT")).Length);
+
+        // a project that is gone is dropped from the list with a warning
+        File.Delete(Path.Combine(dir, "a", "a.tik"));
+        var frm = Gui.Start(dir);
+        Assert.True(Gui.Field<ToolStripMenuItem>(frm, "起動時に最新バージョンをチェックCToolStripMenuItem").Checked);
+        var recent2 = Gui.Field<ToolStripMenuItem>(frm, "最近使ったプロジェクト2ToolStripMenuItem");
+        Assert.EndsWith("a.tik", recent2.Text);
+        Assert.EndsWith("b.tik", Gui.Field<ToolStripMenuItem>(frm, "最近使ったプロジェクト1ToolStripMenuItem").Text);
+        var seen = Gui.Answer(() => recent2.PerformClick());
+        Assert.Single(seen);
+        Assert.Equal(1, GlobalObjects.recentcnt);
+        Assert.False(recent2.Visible);
+        frm.Dispose();
+    }
+}

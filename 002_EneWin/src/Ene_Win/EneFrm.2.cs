@@ -406,10 +406,10 @@ namespace Ene_Win
 				e.Cancel=true;
 				// Setting e.Cancel alone leaves the form's recorded close reason in place;
 				// resetting the private "closeReason" field of Form to None keeps a later close
-				// from seeing the cancelled reason. This depends on that private field existing in
-				// the Framework's Form class.
+				// from seeing the cancelled reason. That private field is the Framework's; Mono's
+				// Form has none.
 				FieldInfo field=typeof (Form).GetField("closeReason",BindingFlags.NonPublic|BindingFlags.Instance);
-				field.SetValue(this,CloseReason.None);
+				field?.SetValue(this,CloseReason.None);
 			}
 		}
 

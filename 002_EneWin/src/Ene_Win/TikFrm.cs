@@ -403,9 +403,8 @@ namespace Ene_Win
             {
                 e.Cancel = true;
                 // Cancelling the close also sets the private closeReason field of Form back to
-                // None by reflection. The field name belongs to the framework, so this line
-                // depends on it still existing.
-                typeof(Form).GetField("closeReason", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(this, CloseReason.None);
+                // None by reflection. The field name belongs to the framework; Mono's Form has none.
+                typeof(Form).GetField("closeReason", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(this, CloseReason.None);
             }
         }
 
