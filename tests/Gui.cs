@@ -27,6 +27,7 @@ static class Gui
         ProtectValues.venvtype = 0;
         GlobalObjects.gSysPath = dir;
         Environment.CurrentDirectory = dir;
+        GlobalObjects.AppVer = Application.ProductVersion;
         ProtectValues.g_WebLicense = new AECLicense2.Class1();
         ProtectCPP.GetRegistry();
         ProtectCPP.check_start();
@@ -86,6 +87,13 @@ static class Gui
         thread.Start();
         thread.Join();
         if (error != null) throw new Exception("on its own thread", error);
+    }
+
+    /// <summary>Presses the button of that caption (Mono's message boxes: "Yes", "No", "Cancel").</summary>
+    public static void Press(Form f, string text)
+    {
+        foreach (Control c in f.Controls)
+            if (c is Button b && b.Text == text) { b.PerformClick(); return; }
     }
 
     /// <summary>Presses the window's OK (its AcceptButton).</summary>

@@ -119,3 +119,42 @@ public class MainFrmSettingsTests
         frm.Dispose();
     }
 }
+
+public class MainFrmWindowTests
+{
+    [Fact]
+    public void CloseAllAsksAboutChangedWindowsAndCloses()
+    {
+        string dir = Gui.NewFolder();
+        var frm = Gui.Start(dir);
+        Gui.Answer(() => Gui.Click(frm, "プロジェクトの新規作成MToolStripMenuItem"), f =>
+        {
+            ((ProjectDialog)f).txtPos.Text = dir;
+            ((ProjectDialog)f).txtProName.Text = "site";
+            Gui.Ok(f);
+        });
+        ((TikFrm)frm.ActiveMdiChild).DataFlag = true;
+        var seen = Gui.Answer(() => Gui.Click(frm, "すべて閉じるKToolStripMenuItem"), f => Gui.Press(f, "Cancel"));
+        Assert.Single(frm.MdiChildren);
+        seen = Gui.Answer(() => Gui.Click(frm, "すべて閉じるKToolStripMenuItem"), f => Gui.Press(f, "No"));
+        Assert.Single(seen);
+        Assert.Empty(frm.MdiChildren);
+        frm.Dispose();
+    }
+
+    [Fact]
+    public void ViewAndHelpItems()
+    {
+        var frm = Gui.Start(Gui.NewFolder());
+        Gui.Click(frm, "ツールバーTToolStripMenuItem");
+        Gui.Click(frm, "ステータスバーSToolStripMenuItem");
+        Assert.False(Gui.Field<ToolStrip>(frm, "toolStrip1").Visible);
+        Assert.False(Gui.Field<StatusBar>(frm, "statusBar1").Visible);
+        string version = null;
+        Gui.Answer(() => Gui.Click(frm, "バージョン情報AToolStripMenuItem"), f => { version = Gui.Field<Label>(f, "lblVersion").Text; f.Close(); });
+        Assert.Contains(GlobalObjects.AppVer, version);
+        // no manual ships here: the code's own message
+        Assert.Equal(new[] { "PDF" }, Gui.Answer(() => Gui.Click(frm, "操作説明HToolStripMenuItem")));
+        frm.Dispose();
+    }
+}
