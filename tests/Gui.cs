@@ -8,12 +8,25 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+namespace System.Runtime.CompilerServices
+{
+    [AttributeUsage(AttributeTargets.Method)]
+    sealed class ModuleInitializerAttribute : Attribute { }
+}
+
 /// <summary>
 /// Starts Ene_Win's main window the way Program.Main does, in a folder of its own, and answers
 /// the modal windows that a job opens.
 /// </summary>
 static class Gui
 {
+    /// <summary>
+    /// Mono's Application.Exit posts its quit to the thread that first started Windows Forms:
+    /// that is a thread of its own here, so the quit ends no later test's dialogs.
+    /// </summary>
+    [System.Runtime.CompilerServices.ModuleInitializer]
+    internal static void StartFormsOnAThreadOfItsOwn() => OnOwnThread(() => Application.DoEvents());
+
     public static string NewFolder()
     {
         string dir = Path.Combine(Path.GetTempPath(), "enewin-" + Guid.NewGuid().ToString("N"));
