@@ -927,7 +927,8 @@ class GlobalObjects
 
 		foreach (System.Drawing.Printing.PaperSize ps in printDocument1.PrinterSettings.PaperSizes)
 		{
-			if (ps.Kind == kind)
+			// Mono lists the CUPS papers A2-A5 as Custom under their names
+			if (ps.Kind == kind || (ps.Kind == System.Drawing.Printing.PaperKind.Custom && ps.PaperName == kind.ToString()))
 			{
 				printDocument1.DefaultPageSettings.PaperSize = ps;
 				printDocument1.DefaultPageSettings.Landscape = bLandscape;

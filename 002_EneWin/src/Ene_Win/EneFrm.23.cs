@@ -771,13 +771,13 @@ namespace Ene_Win
             // The labels are placed near the left end, the middle and the right end of the 41 mm
             // bar, which runs from ZumenWidth - 55.5 to ZumenWidth - 14.5.
             sx = Zmn_Inf[Ene_Inf.CurZmnNo].ZumenWidth - 58.5 + Ox;
-            grp.DrawString(s, fnt, Brushes.Black, (float)sx, (float)th - fs, System.Drawing.StringFormat.GenericTypographic);
+            DrawStringAt(grp, s, fnt, Brushes.Black, (float)sx, (float)th - fs);
             s = string.Format("{0:0.00}", (max_h + min_h) / 2);
             sx = Zmn_Inf[Ene_Inf.CurZmnNo].ZumenWidth - 37.75 + Ox;
-            grp.DrawString(s, fnt, Brushes.Black, (float)sx, (float)th - fs, System.Drawing.StringFormat.GenericTypographic);
+            DrawStringAt(grp, s, fnt, Brushes.Black, (float)sx, (float)th - fs);
             s = string.Format("{0:0.00}", max_h);
             sx = Zmn_Inf[Ene_Inf.CurZmnNo].ZumenWidth - 17 + Ox;
-            grp.DrawString(s, fnt, Brushes.Black, (float)sx, (float)th - fs, System.Drawing.StringFormat.GenericTypographic);
+            DrawStringAt(grp, s, fnt, Brushes.Black, (float)sx, (float)th - fs);
             fnt.Dispose();
 
             // The colour bar is drawn only when its vertical band overlaps the screen.

@@ -165,7 +165,7 @@ namespace Ene_Win
                     {
                         // With no rotation, the top of the cell is simply ypy + ux before the flip
                         // to screen Y.
-                        g.DrawString(sjisEnc.GetString(moji_b, dnmj, cnt - dnmj), newFont, (drawBrush), (float)ypx, (float)(ScreenPosY(ypy + ux)), StringFormat.GenericTypographic);
+                        DrawStringAt(g, sjisEnc.GetString(moji_b, dnmj, cnt - dnmj), newFont, (drawBrush), (float)ypx, (float)(ScreenPosY(ypy + ux)));
                     }
                 }
 
@@ -176,6 +176,15 @@ namespace Ene_Win
             dnmj = cnt;
             tmoji = tmoji + 2;
             smoji = 0;
+        }
+        // Mono's libgdiplus does not turn a DrawString point into the page unit (mm when printing);
+        // it does turn a transform, so the point is put there (the same drawing on Windows).
+        private static void DrawStringAt(Graphics g, string s, Font font, Brush brush, float x, float y)
+        {
+            var state = g.Save();
+            g.TranslateTransform(x, y);
+            g.DrawString(s, font, brush, 0, 0, StringFormat.GenericTypographic);
+            g.Restore(state);
         }
         //*[Function]***********************************************************
         //*   DXF形式ファイル作成

@@ -1120,7 +1120,10 @@ namespace Ene_Win
             {
                 printPreviewDialog1.WindowState = FormWindowState.Maximized;
             }
+            // Mono's preview leaves its own controller on the document: the one it had is put back
+            System.Drawing.Printing.PrintController pc = printDocument1.PrintController;
             printPreviewDialog1.ShowDialog();
+            printDocument1.PrintController = pc;
         }
     }
 }

@@ -12,6 +12,23 @@ namespace Ene_Win
 	#region "印刷、プレビュー関係"
 		private void printPreviewDialog1_Load(object sender, EventArgs e)
 		{
+			// Mono's dialog has a ToolBar as Controls[0] in place of the ToolStrip: the same edits on its
+			// buttons, keeping its print button (its own print does nothing) for printerselectAndPrint.
+			if (!(printPreviewDialog1.Controls[1] is ToolStrip)) {
+				ToolBar bar = (ToolBar)printPreviewDialog1.Controls[0];
+				if (PreviewNewLoad) {
+					ToolBarButton monoPrint = bar.Buttons[0];
+					monoPrint.Tag = null;
+					// its preview leaves its own controller on the document: the print goes through the one it had
+					PrintController pc = printDocument1.PrintController;
+					bar.ButtonClick += (s, a) => { if (a.Button == monoPrint) { printDocument1.PrintController = pc; printerselectAndPrint(s, null); } };
+					for (int i = 0; i < 4; i++)
+						bar.Buttons.RemoveAt(4);
+					PreviewNewLoad = false;
+				}
+				bar.Buttons[0].Enabled = ProtectValues.venvtype == 0 ? false : true;
+				return;
+			}
 			// The preview dialog's toolbar is taken as Controls[1]. The edits below depend on that
 			// layout and on the order of its items.
 			ToolStrip ToolStrip1 = (ToolStrip)printPreviewDialog1.Controls[1];
@@ -90,7 +107,9 @@ namespace Ene_Win
 				//---------------------------------------
 				//-まず、ウインドウ座標上に図枠描画範囲の矩形を作成
 				//---------------------------------------
-				ScreenRecF = new System.Drawing.RectangleF(0, 0, (float)(e.PageSettings.Bounds.Width * 0.254), (float)(e.PageSettings.Bounds.Height * 0.254));
+				// the page's size (.NET's Bounds): Mono's Bounds leave out the margins, so it is taken from the paper
+				System.Drawing.Size page = e.PageSettings.Landscape ? new System.Drawing.Size(e.PageSettings.PaperSize.Height, e.PageSettings.PaperSize.Width) : new System.Drawing.Size(e.PageSettings.PaperSize.Width, e.PageSettings.PaperSize.Height);
+				ScreenRecF = new System.Drawing.RectangleF(0, 0, (float)(page.Width * 0.254), (float)(page.Height * 0.254));
 				//---------------------------------------
 				//-余白設定より、プリンタで印刷できない領域は、描画範囲を小さくしてかつ原点消しして描画範囲を拡大表示する
 				//　(ウインドウ座標で描画範囲まで座標移動する)
@@ -192,7 +211,7 @@ namespace Ene_Win
 				
 			if (saveFileDialog.ShowDialog() == DialogResult.OK) {
 				Put_Dxf(saveFileDialog.FileName);
-				string s = saveFileDialog.FileName;
+				string s = saveFileDialog.FileName.Replace('/', '\\');
 				((MainFrm)MdiParent).m_DxfPathName = s.Substring(0, s.LastIndexOf('\\'));
 			}
 			

@@ -1109,6 +1109,7 @@ namespace Ene_Win
             this.基準画面ToolStripMenuItem.Name = "基準画面ToolStripMenuItem";
             this.基準画面ToolStripMenuItem.Size = new System.Drawing.Size(122, 22);
             this.基準画面ToolStripMenuItem.Text = "基準画面";
+            this.基準画面ToolStripMenuItem.Click += new System.EventHandler(this.基準画面ToolStripMenuItem_Click);
             // 
             // 回転ToolStripMenuItem
             // 

@@ -127,7 +127,7 @@ namespace Ene_Win
             try
             {
                 // Open the file using a stream reader.
-                using (StreamReader sr = new StreamReader(filename, System.Text.Encoding.GetEncoding("Shift_JIS")))
+                using (StreamReader sr = new StreamReader(filename, DxfEncoding(filename)))
                 {
                     // Read the stream
                     rbuf = sr.ReadLine();
@@ -773,7 +773,7 @@ namespace Ene_Win
             try
             {
                 // Open the file using a stream reader.
-                using (StreamReader sr = new StreamReader(filename, System.Text.Encoding.GetEncoding("Shift_JIS")))
+                using (StreamReader sr = new StreamReader(filename, DxfEncoding(filename)))
                 {
                     // Read the stream
                     rbuf = sr.ReadLine();

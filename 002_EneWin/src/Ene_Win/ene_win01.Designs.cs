@@ -14,6 +14,58 @@ namespace Ene_Win
 		/////////////////////////////
 		// ★ＤＸＦファイルの読み込み
 
+		// The file is first read as Shift_JIS only to find the version. Version numbers of
+		// 1021 or above switch the later passes to UTF-8. A file that cannot be read or parsed
+		// throws to the caller.
+		private Encoding DxfEncoding(string filename)
+		{
+			Encoding e1;
+			StreamReader sr1;
+			string s1;
+			int k;
+
+			e1 = Encoding.GetEncoding("Shift_JIS");
+			using(sr1 = new StreamReader(filename, Encoding.GetEncoding("Shift_JIS")))	{
+				s1 = sr1.ReadLine();
+				// The file is read as alternating lines of group code and value. A code line
+				// that is not an integer makes Convert.ToInt32 throw, and the caller's catch
+				// reports the file as unreadable.
+				while(sr1.Peek() >= 0)	{
+					k = Convert.ToInt32(s1);
+					if(k == 2)	{
+						s1 = sr1.ReadLine();
+						if(String.Compare(s1, 0, "HEADER", 0, 6) == 0)	{
+							while(true)	{
+								s1 = sr1.ReadLine();
+								k = Convert.ToInt32(s1);
+								s1 = sr1.ReadLine();
+								if(k == 0) break;
+								if(k == 9 && String.Compare(s1, 0, "$ACADVER", 0, 8) == 0)	{
+									s1 = sr1.ReadLine();
+									s1 = sr1.ReadLine();
+									// This is the value paired with $ACADVER. The digits after
+									// its first two characters are taken as the version
+									// number.
+									k = Convert.ToInt32(s1.Substring(2));
+									if(k >= 1021)	{
+										e1 = Encoding.UTF8;
+									}
+									break;
+								}
+							}
+							break;
+						}
+						s1 = sr1.ReadLine();
+					}
+					else	{
+						s1 = sr1.ReadLine();
+						s1 = sr1.ReadLine();
+					}
+				}
+			}
+			return e1;
+		}
+
 		public bool DxfRead2(string filename)
 		{
 			// fileは呼出し元でFileExistsで存在チェック済み
@@ -52,48 +104,8 @@ namespace Ene_Win
 			int bulge_line_start;
 			int bulge_line_last = 0;
 			
-			// The file is first read as Shift_JIS only to find the version. Version numbers of
-			// 1021 or above switch the later passes to UTF-8.
-			e1 = Encoding.GetEncoding("Shift_JIS");
 			try	{
-				using(sr1 = new StreamReader(filename, Encoding.GetEncoding("Shift_JIS")))	{
-					s1 = sr1.ReadLine();
-					// The file is read as alternating lines of group code and value. A code line
-					// that is not an integer makes Convert.ToInt32 throw, and the catch below
-					// reports the file as unreadable.
-					while(sr1.Peek() >= 0)	{
-						k = Convert.ToInt32(s1);
-						if(k == 2)	{
-							s1 = sr1.ReadLine();
-							if(String.Compare(s1, 0, "HEADER", 0, 6) == 0)	{
-								while(true)	{
-									s1 = sr1.ReadLine();
-									k = Convert.ToInt32(s1);
-									s1 = sr1.ReadLine();
-									if(k == 0) break;
-									if(k == 9 && String.Compare(s1, 0, "$ACADVER", 0, 8) == 0)	{
-										s1 = sr1.ReadLine();
-										s1 = sr1.ReadLine();
-										// This is the value paired with $ACADVER. The digits after
-										// its first two characters are taken as the version
-										// number.
-										k = Convert.ToInt32(s1.Substring(2));
-										if(k >= 1021)	{
-											e1 = Encoding.UTF8;
-										}
-										break;
-									}
-								}
-								break;
-							}
-							s1 = sr1.ReadLine();
-						}
-						else	{
-							s1 = sr1.ReadLine();
-							s1 = sr1.ReadLine();
-						}
-					}
-				}
+				e1 = DxfEncoding(filename);
 			}
 			catch	{
 				MessageBox.Show("DXFファイルを開けません。", "DXF", MessageBoxButtons.OK);
