@@ -139,6 +139,9 @@ public class MainFrmWindowTests
         seen = Gui.Answer(() => Gui.Click(frm, "すべて閉じるKToolStripMenuItem"), f => Gui.Press(f, "No"));
         Assert.Single(seen);
         Assert.Empty(frm.MdiChildren);
+        // the items that the child's menu took out of ファイル are back
+        Assert.Contains(Gui.Field<ToolStripMenuItem>(frm, "プロジェクトの新規作成MToolStripMenuItem"),
+            Gui.Field<ToolStripMenuItem>(frm, "ファイルFToolStripMenuItem").DropDownItems.Cast<ToolStripItem>());
         frm.Dispose();
     }
 

@@ -54,6 +54,11 @@ namespace Ene_Win
 		private void MainFrm_Load(object sender, EventArgs e)
 		{
 			menuStrip1.CanOverflow = true;
+			m_FileItems = new ToolStripItem[ファイルFToolStripMenuItem.DropDownItems.Count];
+			ファイルFToolStripMenuItem.DropDownItems.CopyTo(m_FileItems, 0);
+			// Mono raises no MdiChildActivate when the last child window closes.
+			foreach (Control c in Controls)
+				if (c is MdiClient) c.ControlRemoved += (s, a) => { if (MdiChildren.Length == 0) MainFrm_MdiChildActivate(this, EventArgs.Empty); };
 			foreach (ToolStripItem item in menuStrip1.Items)
 			{
 				item.Overflow = ToolStripItemOverflow.AsNeeded;

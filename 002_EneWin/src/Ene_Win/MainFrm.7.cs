@@ -558,8 +558,15 @@ namespace Ene_Win
         }
 
         // MDIメイン画面のサブ画面をアクティブにした処理
+        private ToolStripItem[] m_FileItems;
         private void MainFrm_MdiChildActivate(object sender, EventArgs e)
         {
+            // Mono's merge does not give back the ファイル items that a child's menu removed.
+            if (ActiveMdiChild == null && m_FileItems != null)
+            {
+                ファイルFToolStripMenuItem.DropDownItems.Clear();
+                ファイルFToolStripMenuItem.DropDownItems.AddRange(m_FileItems);
+            }
             foreach (ToolStripItem menu in menuStrip1.Items)
             {
                 // Overflow is reset on every activation, before the menu state is checked and
