@@ -23,12 +23,7 @@ static class EneSite
     {
         string dir = Gui.NewFolder();
         var frm = Gui.Start(dir);
-        Gui.Answer(() => Gui.Click(frm, "プロジェクトの新規作成MToolStripMenuItem"), f =>
-        {
-            ((ProjectDialog)f).txtPos.Text = dir;
-            ((ProjectDialog)f).txtProName.Text = "site";
-            Gui.Ok(f);
-        });
+        Gui.NewProject(frm, dir);
         site = Path.Combine(dir, "site");
         frm.Tik_Inf.JihokuDeg = 90;
         int a = Point(frm, -200, 0, 0), b = Point(frm, 1200, 0, 0), c = Point(frm, 1200, -300, 0), d = Point(frm, -200, -300, 0);
@@ -51,12 +46,7 @@ static class EneSite
     /// <summary>新規作成 (behind the licence check), mesh pitch 20 set in 波条件.</summary>
     public static EneFrm Document(MainFrm frm)
     {
-        Gui.Licensed();
-        Gui.Answer(() => Gui.Click(frm, "新規作成NToolStripMenuItem"), f =>
-        {
-            ((NewFileDlg)f).txtName.Text = "calc";
-            Gui.Ok(f);
-        });
+        Gui.NewDocument(frm);
         var ene = (EneFrm)frm.ActiveMdiChild;
         Gui.Answer(() => Gui.Click(ene, "波条件ToolStripMenuItem"), f =>
         {
@@ -99,8 +89,7 @@ static class EneSite
     }
 
     public static void Mouse(EneFrm ene, string handler, System.Drawing.Point p, MouseButtons b = MouseButtons.Left) =>
-        typeof(EneFrm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
-            .Invoke(ene, new object[] { ene.pictureBox1, new MouseEventArgs(b, 1, p.X, p.Y, 0) });
+        Gui.Call(ene, handler, ene.pictureBox1, new MouseEventArgs(b, 1, p.X, p.Y, 0));
 
     public static void Click(EneFrm ene, double x, double y, MouseButtons b = MouseButtons.Left) =>
         Mouse(ene, "pictureBox1_MouseClick", At(ene, x, y), b);

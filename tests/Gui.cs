@@ -50,6 +50,15 @@ static class Gui
         return frm;
     }
 
+    /// <summary>プロジェクトの新規作成 through its menu item and ProjectDialog: project name in folder dir.</summary>
+    public static void NewProject(MainFrm frm, string dir, string name = "site") =>
+        Answer(() => Click(frm, "プロジェクトの新規作成MToolStripMenuItem"), f =>
+        {
+            ((ProjectDialog)f).txtPos.Text = dir;
+            ((ProjectDialog)f).txtProName.Text = name;
+            Ok(f);
+        });
+
     /// <summary>Behind the licence check, for the tests of what it guards: only a test sets this.</summary>
     public static void Licensed()
     {
@@ -61,6 +70,21 @@ static class Gui
         (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
 
     public static void Click(object form, string item) => Field<ToolStripItem>(form, item).PerformClick();
+
+    /// <summary>Calls a private method (a handler, or a step behind a licence check) of o.</summary>
+    public static object Call(object o, string name, params object[] args) =>
+        o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+
+    /// <summary>新規作成 of the document calc.ene in the open project, behind the licence check.</summary>
+    public static void NewDocument(MainFrm frm)
+    {
+        Licensed();
+        Answer(() => Click(frm, "新規作成NToolStripMenuItem"), f =>
+        {
+            ((NewFileDlg)f).txtName.Text = "calc";
+            Ok(f);
+        });
+    }
 
     /// <summary>
     /// Runs job; each modal window that it opens goes in turn to the next answer (a window with

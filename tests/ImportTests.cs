@@ -16,14 +16,8 @@ public class ImportTests
     static MainFrm NewProject(out string dir)
     {
         dir = Gui.NewFolder();
-        string d = dir;
         var frm = Gui.Start(dir);
-        Gui.Answer(() => Gui.Click(frm, "プロジェクトの新規作成MToolStripMenuItem"), f =>
-        {
-            ((ProjectDialog)f).txtPos.Text = d;
-            ((ProjectDialog)f).txtProName.Text = "site";
-            Gui.Ok(f);
-        });
+        Gui.NewProject(frm, dir);
         Assert.IsType<TikFrm>(frm.ActiveMdiChild);
         return frm;
     }

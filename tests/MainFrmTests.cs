@@ -9,13 +9,7 @@ public class MainFrmTests
     static MainFrm NewProject(string dir, string name)
     {
         var frm = Gui.Start(dir);
-        Gui.Answer(() => Gui.Click(frm, "プロジェクトの新規作成MToolStripMenuItem"), f =>
-        {
-            var dlg = (ProjectDialog)f;
-            dlg.txtPos.Text = dir;
-            dlg.txtProName.Text = name;
-            Gui.Ok(dlg);
-        });
+        Gui.NewProject(frm, dir, name);
         return frm;
     }
 
@@ -53,18 +47,8 @@ public class MainFrmFileTests
     {
         string dir = Gui.NewFolder();
         var frm = Gui.Start(dir);
-        Gui.Answer(() => Gui.Click(frm, "プロジェクトの新規作成MToolStripMenuItem"), f =>
-        {
-            ((ProjectDialog)f).txtPos.Text = dir;
-            ((ProjectDialog)f).txtProName.Text = "site";
-            Gui.Ok(f);
-        });
-        Gui.Licensed();
-        Gui.Answer(() => Gui.Click(frm, "新規作成NToolStripMenuItem"), f =>
-        {
-            ((NewFileDlg)f).txtName.Text = "calc";
-            Gui.Ok(f);
-        });
+        Gui.NewProject(frm, dir);
+        Gui.NewDocument(frm);
         Assert.True(File.Exists(Path.Combine(dir, "site", "calc.ene")));
         Assert.Equal("calc.ene", Assert.IsType<EneFrm>(frm.ActiveMdiChild).Text);
 
@@ -93,12 +77,7 @@ public class MainFrmSettingsTests
         {
             var first = Gui.Start(dir);
             foreach (string name in new[] { "a", "b" })
-                Gui.Answer(() => Gui.Click(first, "プロジェクトの新規作成MToolStripMenuItem"), f =>
-                {
-                    ((ProjectDialog)f).txtPos.Text = dir;
-                    ((ProjectDialog)f).txtProName.Text = name;
-                    Gui.Ok(f);
-                });
+                Gui.NewProject(first, dir, name);
             Gui.Field<ToolStripMenuItem>(first, "起動時に最新バージョンをチェックCToolStripMenuItem").Checked = true;
             Gui.Click(first, "アプリケーションの終了XToolStripMenuItem");
         });
@@ -127,12 +106,7 @@ public class MainFrmWindowTests
     {
         string dir = Gui.NewFolder();
         var frm = Gui.Start(dir);
-        Gui.Answer(() => Gui.Click(frm, "プロジェクトの新規作成MToolStripMenuItem"), f =>
-        {
-            ((ProjectDialog)f).txtPos.Text = dir;
-            ((ProjectDialog)f).txtProName.Text = "site";
-            Gui.Ok(f);
-        });
+        Gui.NewProject(frm, dir);
         ((TikFrm)frm.ActiveMdiChild).DataFlag = true;
         var seen = Gui.Answer(() => Gui.Click(frm, "すべて閉じるKToolStripMenuItem"), f => Gui.Press(f, "Cancel"));
         Assert.Single(frm.MdiChildren);

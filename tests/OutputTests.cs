@@ -16,26 +16,13 @@ public class OutputTests
     /// <summary>A project with a new calculation document (made behind the licence check); back in evaluation mode.</summary>
     static EneFrm NewDocument(string dir, out MainFrm frm)
     {
-        var main = frm = Gui.Start(dir);
-        Gui.Answer(() => Gui.Click(main, "プロジェクトの新規作成MToolStripMenuItem"), f =>
-        {
-            ((ProjectDialog)f).txtPos.Text = dir;
-            ((ProjectDialog)f).txtProName.Text = "site";
-            Gui.Ok(f);
-        });
-        Gui.Licensed();
-        Gui.Answer(() => Gui.Click(main, "新規作成NToolStripMenuItem"), f =>
-        {
-            ((NewFileDlg)f).txtName.Text = "calc";
-            Gui.Ok(f);
-        });
+        frm = Gui.Start(dir);
+        Gui.NewProject(frm, dir);
+        Gui.NewDocument(frm);
         ProtectValues.ProtectType = 3;
         ProtectValues.venvtype = 0;
         return (EneFrm)frm.ActiveMdiChild;
     }
-
-    static object Call(object o, string name, params object[] args) =>
-        o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
 
     static string[] PltRecords(string dir, string id) =>
         File.ReadAllLines(Path.Combine(dir, "pdata000.plt"), Sjis).Where(l => l.StartsWith(id)).ToArray();
@@ -122,9 +109,9 @@ public class OutputTests
         // behind the check: the plot file, then the converter beside the program writes the file chosen
         Gui.Licensed();
         File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dxf2000.exe"), Path.Combine(dir, "Dxf2000.exe"));
-        Assert.True((bool)Call(ene, "PltMakeFile", 1));
+        Assert.True((bool)Gui.Call(ene, "PltMakeFile", 1));
         string dxf = Path.Combine(dir, "calc.dxf");
-        Assert.True((bool)Call(ene, "Put_Dxf", dxf));
+        Assert.True((bool)Gui.Call(ene, "Put_Dxf", dxf));
         Assert.Equal(dir, Environment.CurrentDirectory.TrimEnd('/'));
         string text = File.ReadAllText(dxf, Sjis);
         Assert.Contains("$ACADVER\r\n1\r\nAC1015", text);
@@ -143,7 +130,7 @@ public class OutputTests
     {
         string dir = Gui.NewFolder();
         var ene = NewDocument(dir, out var frm);
-        Assert.True((bool)Call(ene, "PltMakeFile", 0));
+        Assert.True((bool)Gui.Call(ene, "PltMakeFile", 0));
         Assert.Equal(1 + PltRecords(dir, "LY").Length, Gui.Field<int>(ene, "Layercnt"));
         Assert.Equal(PltRecords(dir, "DL").Length, Gui.Field<int>(ene, "Dlinecnt"));
         Assert.Equal(PltRecords(dir, "LL").Length, Gui.Field<int>(ene, "Pllinecnt"));

@@ -20,19 +20,14 @@ public class TikFrmTests
     {
         string dir = Gui.NewFolder();
         frm = Gui.Start(dir);
-        Gui.Answer(() => Gui.Click(frm, "プロジェクトの新規作成MToolStripMenuItem"), f =>
-        {
-            ((ProjectDialog)f).txtPos.Text = dir;
-            ((ProjectDialog)f).txtProName.Text = "site";
-            Gui.Ok(f);
-        });
+        Gui.NewProject(frm, dir);
         tik = (TikFrm)frm.ActiveMdiChild;
     }
 
     void Menu(string item, params Action<Form>[] answers) => Gui.Answer(() => Gui.Click(tik, item), answers);
 
     void Handler(string name, object e) =>
-        typeof(TikFrm).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tik, new[] { tik.pictureBox1, e });
+        Gui.Call(tik, name, tik.pictureBox1, e);
 
     void Press(int px, int py, MouseButtons b = MouseButtons.Left)
     {

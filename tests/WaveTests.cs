@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Ene_Win;
 using Xunit;
@@ -39,14 +38,11 @@ static class WaveSite
         return Gui.Answer(() => EneSite.Click(ene, x0, y1, MouseButtons.Right), f => Gui.Press(f, "Yes")).ToArray();
     }
 
-    public static object Call(EneFrm ene, string method, params object[] args) =>
-        typeof(EneFrm).GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(ene, args);
-
     /// <summary>
     /// The engine run as 波浪計算 makes it behind its licence check (check_key(2), which no test can
     /// pass): the same method in its msw 3 form, which 準沖波繰り返し計算 ends with.
     /// </summary>
-    public static int Calculate(EneFrm ene) => (int)Call(ene, "波浪計算", 3, 0);
+    public static int Calculate(EneFrm ene) => (int)Gui.Call(ene, "波浪計算", 3, 0);
 
     public static string Doc(string ext) => Path.Combine(Dir, "site", "calc" + ext);
 }
@@ -273,14 +269,14 @@ public class WaveTests
         WaveSite.Calculate(ene);
         Gui.Answer(() => Gui.Click(ene, "コンター発生ToolStripMenuItem"));
         var args = new object[] { 0, 0, ene.Sansyutu_M[0, 1], 0f, 0f };
-        Assert.Equal(0, WaveSite.Call(ene, "準沖波計算", 0, 5.0));
-        Assert.Equal(0, WaveSite.Call(ene, "準沖波_Read", args));
+        Assert.Equal(0, Gui.Call(ene, "準沖波計算", 0, 5.0));
+        Assert.Equal(0, Gui.Call(ene, "準沖波_Read", args));
         Assert.Equal(5f, (float)args[3]);
         double ratio = ene.DigitalMap[0].GetValue(ene.Sansyutu_M[0, 1]).GetKDH(1, 0);
         ene.Ene_Inf.H0 = 1.0;
-        Assert.Equal(0, WaveSite.Call(ene, "準沖波計算", 1, 0.0));
+        Assert.Equal(0, Gui.Call(ene, "準沖波計算", 1, 0.0));
         args[0] = 1;
-        Assert.Equal(0, WaveSite.Call(ene, "準沖波_Read", args));
+        Assert.Equal(0, Gui.Call(ene, "準沖波_Read", args));
         Assert.Equal(ratio, (float)args[4], 3);
         Assert.Contains("     8.000     1.000", File.ReadAllLines(WaveSite.Doc(".cal")));
         frm.Dispose();
