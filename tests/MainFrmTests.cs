@@ -22,6 +22,25 @@ public class MainFrmTests
         Assert.True(File.Exists(tik));
         Assert.Equal("site.tik", Assert.IsType<TikFrm>(frm.ActiveMdiChild).Text);
         Assert.True(frm.OpenDocument1(tik));
+
+        // The same name again is refused with a message; the dialog stays open and the project is kept.
+        byte[] before = File.ReadAllBytes(tik);
+        int windows = frm.MdiChildren.Length;
+        ProjectDialog dialog = null;
+        var seen = Gui.Answer(() => Gui.Click(frm, "プロジェクトの新規作成MToolStripMenuItem"), f =>
+        {
+            dialog = (ProjectDialog)f;
+            dialog.txtPos.Text = dir;
+            dialog.txtProName.Text = "site";
+            f.BeginInvoke((System.Action)(() => Gui.Ok(f)));
+        }, f =>
+        {
+            f.Close();
+            dialog.BeginInvoke((System.Action)dialog.Close);
+        });
+        Assert.Equal(2, seen.Count);
+        Assert.Equal(before, File.ReadAllBytes(tik));
+        Assert.Equal(windows, frm.MdiChildren.Length);
         frm.Dispose();
     }
 

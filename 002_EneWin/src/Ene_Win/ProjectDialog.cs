@@ -27,6 +27,13 @@ public partial class ProjectDialog : Form
 			return;
 		// The program joins and splits paths at backslashes.
 		string path = (txtPos.Text.TrimEnd('\\', '/') + "\\" + txtProName.Text).Replace('/', '\\');
+		if (Directory.Exists(path))
+		{
+			MessageBox.Show("同じ名前のプロジェクトが既に存在します。別の名前を指定してください。",
+				Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+			txtProName.Focus();
+			return;
+		}
 		Directory.CreateDirectory(path);
 		((MainFrm)Owner).m_DefPathName = path;
 		((MainFrm)Owner).m_ProjectName = txtProName.Text;
