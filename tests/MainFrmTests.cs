@@ -55,6 +55,10 @@ public class MainFrmTests
         var seen = Gui.Answer(() => saved = tikFrm.TikSave());
         Assert.False(saved);
         Assert.Equal(new[] { "評価版メッセージ" }, seen);
+        // a new document is refused too, and leaves no window behind
+        seen = Gui.Answer(() => Gui.Click(frm, "新規作成NToolStripMenuItem"), f => { ((NewFileDlg)f).txtName.Text = "calc"; Gui.Ok(f); });
+        Assert.Equal("評価版メッセージ", seen.Last());
+        Assert.Single(frm.MdiChildren);
         frm.Dispose();
     }
 }
@@ -97,6 +101,12 @@ public class MainFrmSettingsTests
             var first = Gui.Start(dir);
             foreach (string name in new[] { "a", "b" })
                 Gui.NewProject(first, dir, name);
+            // while a window is open the recent entries are not in ファイル; they come back after it closes
+            var file = Gui.Field<ToolStripMenuItem>(first, "ファイルFToolStripMenuItem").DropDownItems.Cast<ToolStripItem>();
+            var recent = Enumerable.Range(1, 4).Select(i => Gui.Field<ToolStripItem>(first, $"最近使ったプロジェクト{i}ToolStripMenuItem"));
+            Assert.Empty(file.Intersect(recent));
+            foreach (var child in first.MdiChildren) child.Close();
+            Assert.Equal(4, file.Intersect(recent).Count());
             Gui.Field<ToolStripMenuItem>(first, "起動時に最新バージョンをチェックCToolStripMenuItem").Checked = true;
             Gui.Click(first, "アプリケーションの終了XToolStripMenuItem");
         });

@@ -22,10 +22,11 @@ namespace Ene_Win
                 EneFrm childform = new EneFrm();
                 childform.MdiParent = this;
 
-                // The file is written to disk before any window is shown; if that fails, nothing
-                // is shown.
+                // The file is written to disk before any window is shown; if that fails, the
+                // window is disposed unshown.
                 if (!childform.SaveDocument1(filename))
                 {
+                    childform.Dispose();
                     dlg.Dispose();
                     return;
                 }
@@ -212,6 +213,7 @@ namespace Ene_Win
 
             if (!childform1.OpenDocument1(filename))
             {
+                childform1.Dispose();
                 return;
             }
 
@@ -567,6 +569,12 @@ namespace Ene_Win
                 ファイルFToolStripMenuItem.DropDownItems.Clear();
                 ファイルFToolStripMenuItem.DropDownItems.AddRange(m_FileItems);
             }
+            // Mono's merge matches by text only, so a child's Remove by MergeIndex misses the recent
+            // entries once they show file paths.
+            else if (ActiveMdiChild != null)
+                foreach (ToolStripItem item in new ToolStripItem[] { toolStripSeparatorRecent, 最近使ったプロジェクト1ToolStripMenuItem,
+                    最近使ったプロジェクト2ToolStripMenuItem, 最近使ったプロジェクト3ToolStripMenuItem, 最近使ったプロジェクト4ToolStripMenuItem })
+                    ファイルFToolStripMenuItem.DropDownItems.Remove(item);
             foreach (ToolStripItem menu in menuStrip1.Items)
             {
                 // Overflow is reset on every activation, before the menu state is checked and
