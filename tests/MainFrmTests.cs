@@ -74,6 +74,12 @@ public class MainFrmFileTests
         Gui.NewDocument(frm);
         Assert.True(File.Exists(Path.Combine(dir, "site", "calc.ene")));
         Assert.Equal("calc.ene", Assert.IsType<EneFrm>(frm.ActiveMdiChild).Text);
+        // the project window activated as Mono's title bar does it brings its own toolbar
+        var tik = frm.MdiChildren.OfType<TikFrm>().Single();
+        Gui.Call(frm.Controls.OfType<MdiClient>().Single(), "ActivateChild", tik);
+        var buttons = Gui.Field<ToolStrip>(frm, "toolStrip1").Items;
+        Assert.Contains(Gui.Field<ToolStripItem>(tik, "表示計算領域ToolStripDropDownButton"), buttons.Cast<ToolStripItem>());
+        Assert.DoesNotContain(buttons.Cast<ToolStripItem>(), i => i.Name == "図面枠ToolStripDropDownButton");
 
         string[] listed = null;
         Gui.Answer(() => Gui.Click(frm, "開くOToolStripMenuItem"), f =>

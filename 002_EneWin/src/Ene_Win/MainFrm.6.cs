@@ -56,9 +56,14 @@ namespace Ene_Win
 			menuStrip1.CanOverflow = true;
 			m_FileItems = new ToolStripItem[ファイルFToolStripMenuItem.DropDownItems.Count];
 			ファイルFToolStripMenuItem.DropDownItems.CopyTo(m_FileItems, 0);
-			// Mono raises no MdiChildActivate when the last child window closes.
+			// Mono raises no MdiChildActivate when the last child window closes, nor when a child is
+			// activated by its title bar or the ウィンドウ list, where only the child's Activated is raised.
 			foreach (Control c in Controls)
-				if (c is MdiClient) c.ControlRemoved += (s, a) => { if (MdiChildren.Length == 0) MainFrm_MdiChildActivate(this, EventArgs.Empty); };
+				if (c is MdiClient)
+				{
+					c.ControlRemoved += (s, a) => { if (MdiChildren.Length == 0) MainFrm_MdiChildActivate(this, EventArgs.Empty); };
+					c.ControlAdded += (s, a) => ((Form)a.Control).Activated += MainFrm_MdiChildActivate;
+				}
 			foreach (ToolStripItem item in menuStrip1.Items)
 			{
 				item.Overflow = ToolStripItemOverflow.AsNeeded;
