@@ -77,9 +77,9 @@ public class MainFrmFileTests
         // the project window activated as Mono's title bar does it brings its own toolbar
         var tik = frm.MdiChildren.OfType<TikFrm>().Single();
         Gui.Call(frm.Controls.OfType<MdiClient>().Single(), "ActivateChild", tik);
-        var buttons = Gui.Field<ToolStrip>(frm, "toolStrip1").Items;
-        Assert.Contains(Gui.Field<ToolStripItem>(tik, "表示計算領域ToolStripDropDownButton"), buttons.Cast<ToolStripItem>());
-        Assert.DoesNotContain(buttons.Cast<ToolStripItem>(), i => i.Name == "図面枠ToolStripDropDownButton");
+        var buttons = Gui.Field<ToolStrip>(frm, "toolStrip1").Items.Cast<ToolStripItem>();
+        Assert.Contains(Gui.Field<ToolStripItem>(tik, "表示計算領域ToolStripDropDownButton"), buttons);
+        Assert.DoesNotContain(buttons, i => i.Name == "図面枠ToolStripDropDownButton");
 
         string[] listed = null;
         Gui.Answer(() => Gui.Click(frm, "開くOToolStripMenuItem"), f =>
