@@ -410,7 +410,7 @@ class GlobalObjects
         }
         if (Math.Abs(x1 - x2) < 1e-10)
         {
-            if (slp < 1e-10 && ansh[ns[cnt - 1]] < wlevel + 1e-10)
+            if (slp < 1e-10 && y1 < wlevel + 1e-10)
             {
                 ret += y1;
                 n_ct = n_ct + 1;

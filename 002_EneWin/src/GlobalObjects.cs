@@ -807,7 +807,7 @@ class GlobalObjects
 
 		if (Math.Abs(x2 - y1) < 1e-10)
 		{
-			if (slp < 1e-10 && ansh[kk[cnt - 1]] < wlevel + 1e-10)
+			if (slp < 1e-10 && hx < wlevel + 1e-10)
 			{
 				mh += hx;
 				n_ct++;
