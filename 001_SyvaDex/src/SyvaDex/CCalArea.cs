@@ -298,7 +298,7 @@ namespace SyvaDex
             for (int xy = 0; xy < 2; xy++)
             {
                 int cnt = 0;
-                for (int idy = 0; idy <= MeshCountY; idy++)
+                for (int idy = 0; LBnd != null && idy <= MeshCountY; idy++)
                 {
                     for (int idx = 0; idx <= MeshCountX; idx++)
                     {
