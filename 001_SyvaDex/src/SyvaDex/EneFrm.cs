@@ -2819,7 +2819,7 @@ ref int prgpre, int prgmax, PrgrsDlg dlg)
 
             if (!File.Exists(filename)) return false;
 
-            BinaryReader rs = new BinaryReader(File.Open(filename, FileMode.Open), Encoding.GetEncoding("Shift_JIS"));
+            BinaryReader rs = new BinaryReader(File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), Encoding.GetEncoding("Shift_JIS"));
 
             koukaitekiVer = false;
 
@@ -3278,9 +3278,9 @@ ref int prgpre, int prgmax, PrgrsDlg dlg)
             }
             catch { }
 
-            // The depth file is written only when areas exist. Its result is not used.
+            // The depth file is written only when areas exist. Its result becomes the return value.
             if (koukaitekiVer && (CalACnt > 0))
-                DptWrite(filename);
+                koukaitekiVer = DptWrite(filename);
 
             return koukaitekiVer;
         }
@@ -3298,7 +3298,7 @@ ref int prgpre, int prgmax, PrgrsDlg dlg)
 
             if (File.Exists(wfile))
             {
-                BinaryReader rs = new BinaryReader(File.Open(wfile, FileMode.Open), Encoding.GetEncoding("Shift_JIS"));
+                BinaryReader rs = new BinaryReader(File.Open(wfile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), Encoding.GetEncoding("Shift_JIS"));
                 try
                 {
                     // 水深メッシュ
@@ -3562,8 +3562,9 @@ ref int prgpre, int prgmax, PrgrsDlg dlg)
             }
             catch
             {
+                return false;
             }
-            // This always returns true, even when the write throws.
+            // This returns false when the write throws.
             return true;
         }
     }
