@@ -58,7 +58,7 @@ namespace SyvaDex
             {
                 // The stream is opened with FileMode.Open and closed in the finally block, so the
                 // file is released on both success and failure.
-                BinaryReader fp = new BinaryReader(File.Open(filename, FileMode.Open), Encoding.GetEncoding("Shift_JIS"));
+                BinaryReader fp = new BinaryReader(File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), Encoding.GetEncoding("Shift_JIS"));
 
                 try
                 {
