@@ -299,7 +299,11 @@ public partial class DgmapDlg : Form
 		double d;
 
 		t = (TextBox)sender;
-		d = Convert.ToDouble(t.Text);
+		if (!double.TryParse(t.Text, out d))
+		{
+			e.Cancel = true;
+			return;
+		}
 		// Rounds to one decimal (12.34 becomes "12.3"), so the closing check sees the rounded
 		// value. Both interval boxes share this handler.
 		t.Text = string.Format("{0:0.0}", d);
@@ -311,7 +315,11 @@ public partial class DgmapDlg : Form
 		double d;
 
 		t = (TextBox)sender;
-		d = Convert.ToDouble(t.Text);
+		if (!double.TryParse(t.Text, out d))
+		{
+			e.Cancel = true;
+			return;
+		}
 		// All ten reference coordinate boxes share this three-decimal formatter.
 		t.Text = string.Format("{0:0.000}", d);
 	}
@@ -322,7 +330,11 @@ public partial class DgmapDlg : Form
 		double d;
 
 		t = (TextBox)sender;
-		d = Convert.ToDouble(t.Text);
+		if (!double.TryParse(t.Text, out d))
+		{
+			e.Cancel = true;
+			return;
+		}
 		// Both display range boxes share this two-decimal formatter.
 		t.Text = string.Format("{0:0.00}", d);
 	}
