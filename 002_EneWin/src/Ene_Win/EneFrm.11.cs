@@ -1291,12 +1291,13 @@ namespace Ene_Win {
                     mmm = null;
                     // Earlier sets are cleared in full (jmax + xmax, which is the same sum for
                     // both sets), and the current set only up to j.
+                    h = j;
                     for (i = 0; i <= g; ++i)
                     {
                         if (i != g)
                             k = jmax + xmax;
                         else
-                            k = j + 1;
+                            k = h + 1;
                         for (j = 0; j < k; ++j)
                         {
                             wk_sxa[i, j] = null;
@@ -1475,12 +1476,13 @@ namespace Ene_Win {
                     sx2 = null;
                     maxminp = null;
                     mmm = null;
+                    h = j;
                     for (i = 0; i <= g; ++i)
                     {
                         if (i != g)
                             k = jmax + xmax;
                         else
-                            k = jmax + j + 1;
+                            k = jmax + h + 1;
                         for (j = 0; j < k; ++j)
                         {
                             wk_sxa[i, j] = null;
