@@ -533,10 +533,10 @@ namespace Ene_Win
 			dlg.txtSize.Text = string.Format("{0}",((MainFrm)(MdiParent)).Tik_Inf.MojSize);
 			dlg.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			dlg.Location = PointToScreen(new System.Drawing.Point(pnt.X+10,pnt.Y+10));
-			if(dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+			double si;
+			if(dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK && double.TryParse(dlg.txtSize.Text,out si))
 			{
 				string str=dlg.txtMoji.Text.TrimEnd(null);
-				double si = Convert.ToDouble(dlg.txtSize.Text);
 				Moji[Ene_Inf.CurZmnNo].AddMoji(new CPointD(mx,my),str,si);
 				((MainFrm)(MdiParent)).Tik_Inf.MojSize = si;
 				DataFlag = true;
@@ -628,10 +628,10 @@ namespace Ene_Win
 			dlg.txtSize.Text = string.Format("{0}",Moji[Ene_Inf.CurZmnNo].GetSize(Sel_Mno));
 			dlg.StartPosition = System.Windows.Forms.FormStartPosition.Manual;
 			dlg.Location = PointToScreen(new System.Drawing.Point(pnt.X+10,pnt.Y+10));
-			if(dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+			double si;
+			if(dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK && double.TryParse(dlg.txtSize.Text,out si))
 			{
 				string str=dlg.txtMoji.Text.TrimEnd(null);
-				double si = Convert.ToDouble(dlg.txtSize.Text);
 				Moji[Ene_Inf.CurZmnNo].SetString(Sel_Mno,str);
 				Moji[Ene_Inf.CurZmnNo].SetSize(Sel_Mno,si);
 				((MainFrm)(MdiParent)).Tik_Inf.MojSize = si;
