@@ -482,11 +482,19 @@ public class EneFrmMeshTests
         CPointD lh = at(10, top - 6);
         EneSite.Click(ene, lh.x, lh.y);
         Assert.Equal(171, ene.Disp_Sw[0]);
-        foreach (var (j, i) in new[] { (-1.5, top - 4.5), (30.5, top - 4.5), (30.5, top + 0.5), (-1.5, top + 0.5) })
+        void Corners(params (double j, double i)[] corners)
         {
-            CPointD c = at(j, i);
-            EneSite.Drag(ene, c.x, c.y, c.x, c.y);
+            foreach (var (j, i) in corners)
+            {
+                CPointD c = at(j, i);
+                EneSite.Drag(ene, c.x, c.y, c.x, c.y);
+            }
         }
+        // a fourth corner whose closing side would cross the second side is dropped; a right click discards the rest
+        Corners((-1.5, top - 4.5), (30.5, top - 4.5), (-1.5, top + 0.5), (30.5, top + 0.5));
+        Assert.Equal(0, ene.Slope.GetCount());
+        EneSite.Click(ene, 0, 0, MouseButtons.Right);
+        Corners((-1.5, top - 4.5), (30.5, top - 4.5), (30.5, top + 0.5), (-1.5, top + 0.5));
         Assert.Equal(5, ene.Slope.GetCount());
         var dm = ene.DigitalMap[1];
         float h8 = EneSite.H(dm, top - 6, 10);

@@ -47,11 +47,14 @@ namespace Ene_Win
             headp = m_pPolyLine.HeadPoint();
             // 終点と登録した始点が交差しないか
             tailp = m_pPolyLine.TailPoint();
-            // The closing edge from the tail back to the head is checked before the new click is
-            // added, so a polygon whose closure would cross itself is left open and the click is
-            // dropped.
-            if (GlobalObjects.ave_chk_ktn(tailp.x, tailp.y, headp.x, headp.y,
-                                     m_pPolyLine) == 1) return;
+            // The closing edge from the click back to the head is checked before the new click is
+            // added, also against the last edge, which ave_chk_ktn leaves out, so a polygon whose
+            // closure would cross itself is left open and the click is dropped.
+            CPointD prevp = m_pPolyLine.OptPoint(m_pPolyLine.GetCount() - 2);
+            double xk, yk;
+            if (GlobalObjects.ave_chk_ktn(mx, my, headp.x, headp.y,
+                                     m_pPolyLine) == 1 ||
+                GlobalObjects.dcal_ktn(mx, my, headp.x, headp.y, prevp.x, prevp.y, tailp.x, tailp.y, out xk, out yk) == 0) return;
 
             m_pPolyLine.AddPolyLine(new CPointD(mx, my));
             // The head is appended again so the stored outline ends on its start point; a closed
