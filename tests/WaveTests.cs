@@ -133,6 +133,9 @@ public class WaveTests
         int levels = ene.ContGroup[0].GetmyCount();
         Assert.True(levels > 10);
         Assert.Equal(2, ene.Ene_Inf.FlagDC);
+        // the contours run along the mesh rows here, and each reaches the plot file as a polyline of many points
+        Assert.True((bool)Gui.Call(ene, "PltMakeFile", 0));
+        Assert.True(File.ReadAllLines(Path.Combine(WaveSite.Dir, "pdata000.plt")).Count(l => l.StartsWith("LL") && l.EndsWith(",1,0,9")) > levels);
 
         Gui.Click(ene, "コンターマウス指定ToolStripMenuItem");
         EneSite.Click(ene, 500, 250);

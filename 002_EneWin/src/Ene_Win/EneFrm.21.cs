@@ -615,10 +615,9 @@ namespace Ene_Win
                             linkp[j] = 1;
                             if (nLin[tP] <= 1)
                             {
-                                // The end point is added only when both x and y differ from the
-                                // last kept point by more than 0.001. Points that differ in only
-                                // one axis are dropped too.
-                                if (Math.Abs(wp[tLin[tN - 1]].x - wp[tP].x) > 0.001 && Math.Abs(wp[tLin[tN - 1]].y - wp[tP].y) > 0.001)
+                                // The end point is added only when x or y differs from the
+                                // last kept point by more than 0.001.
+                                if (Math.Abs(wp[tLin[tN - 1]].x - wp[tP].x) > 0.001 || Math.Abs(wp[tLin[tN - 1]].y - wp[tP].y) > 0.001)
                                 {
                                     tLin[tN] = tP;
                                     tN++;
@@ -640,17 +639,14 @@ namespace Ene_Win
                             else
                                 tP = lout[j];
 
-                            if (Math.Abs(wp[tLin[tN - 1]].x - wp[tQ].x) > 0.001)
+                            if (Math.Abs(wp[tLin[tN - 1]].x - wp[tQ].x) > 0.001 || Math.Abs(wp[tLin[tN - 1]].y - wp[tQ].y) > 0.001)
                             {
-                                if (Math.Abs(wp[tLin[tN - 1]].y - wp[tQ].y) > 0.001)
-                                {
-                                    tLin[tN] = tQ;
-                                    tN++;
-                                    // Stops after more points than exist, so tLin (CntPnt+2 long)
-                                    // cannot overflow if the walk cycles.
-                                    if (tN > CntPnt + 1)
-                                        break;
-                                }
+                                tLin[tN] = tQ;
+                                tN++;
+                                // Stops after more points than exist, so tLin (CntPnt+2 long)
+                                // cannot overflow if the walk cycles.
+                                if (tN > CntPnt + 1)
+                                    break;
                             }
                         }
                         if (tN > 1)
