@@ -249,9 +249,9 @@ namespace Ene_Win
             {
             }
             // The depth file is rewritten only after a successful binary save and only when areas
-            // exist. Its result does not change the value returned here.
+            // exist. Its result becomes the value returned here.
             if (flag && CalACnt > 0)
-                DptWrite(filename);
+                flag = DptWrite(filename);
             return flag;
         }
 
@@ -274,7 +274,7 @@ namespace Ene_Win
                 flag = true;
                 return flag;
             }
-            using (FileStream fs = File.Open(header_file, System.IO.FileMode.Open))
+            using (FileStream fs = File.Open(header_file, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                 using (BinaryReader br = new BinaryReader(fs, Encoding.GetEncoding("Shift_JIS")))
             try
             {
@@ -518,7 +518,7 @@ namespace Ene_Win
         }
         /// <summary>
         /// Writes the depth results file in the layout read by the version 13 and later branch of
-        /// DptRead. It always returns true, because write errors are swallowed.
+        /// DptRead. It returns false when the write throws.
         /// </summary>
         public bool DptWrite(string filename)
         {
@@ -594,6 +594,7 @@ namespace Ene_Win
             }
             catch
             {
+                return false;
             }
             return true;
         }
