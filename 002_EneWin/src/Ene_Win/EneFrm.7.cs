@@ -303,12 +303,13 @@ namespace Ene_Win
                     proc.Start();
                     proc.WaitForExit();
 
-                    // A start failure is swallowed here and ret stays 0, so this mode still goes
-                    // on to set CalSw 2.
+                    // A start failure returns -1 here, so this mode does not go on to set
+                    // CalSw 2.
                     ret = proc.ExitCode;
                 }
                 catch
                 {
+                    return -1;
                 }
 
                 PltDatClr();
