@@ -767,7 +767,7 @@ namespace Ene_Win
 
                 // The stream is opened before the try, so an open failure is not caught here.
                 // Strings in the file use a Shift_JIS length-prefixed form.
-                BinaryReader fp = new BinaryReader(File.Open(filename, System.IO.FileMode.Open), Encoding.GetEncoding("Shift_JIS"));
+                BinaryReader fp = new BinaryReader(File.Open(filename, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite), Encoding.GetEncoding("Shift_JIS"));
 
                 try
                 {

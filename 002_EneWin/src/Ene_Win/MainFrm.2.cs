@@ -652,7 +652,7 @@ namespace Ene_Win {
 				//バージョン
 				int version;
 				//バイナリで読み込む
-				BinaryReader br=new BinaryReader(File.Open(filename,FileMode.Open),Encoding.GetEncoding("Shift_JIS"));
+				BinaryReader br=new BinaryReader(File.Open(filename,FileMode.Open,FileAccess.Read,FileShare.ReadWrite),Encoding.GetEncoding("Shift_JIS"));
 				try {
 					//バージョンを記憶
 					//バージョン12以下の計算領域ファイルは読み込めないこととする。

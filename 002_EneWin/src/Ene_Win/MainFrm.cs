@@ -374,7 +374,14 @@ namespace Ene_Win
 			if(System.IO.File.Exists(filename)){
 				int version;		//データファイルバージョン
     			// The stream is opened before the try so the finally block can always close it.
-    			BinaryReader br = new BinaryReader(System.IO.File.Open(filename, FileMode.Open),System.Text.Encoding.GetEncoding("shift_jis"));
+    			BinaryReader br;
+    			try{
+    				br = new BinaryReader(System.IO.File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite),System.Text.Encoding.GetEncoding("shift_jis"));
+    			}
+    			catch{
+					MessageBox.Show("データファイルを読み込めません。", "エラー", MessageBoxButtons.OK);
+					return res;
+    			}
 				try{
 				    int	  i;
 				    int j;
