@@ -271,6 +271,11 @@ public class ImportTests
             ((BirdDlg)f).cmbZone.SelectedIndex = 8;
             Gui.Ok(f);
         }));
+        // a DXF that ends inside a LINE: the reader's message, not a reader that waits for the line's end
+        string whole = Dxf("AC1015", Entities, "地形線", "H水深線");
+        string cut = Write(dir, "cut.dxf", whole.Substring(0, whole.IndexOf(" 21\n")));
+        Assert.Equal(new[] { "DXFファイルの読込み（レイヤ指定）", "DXF" }, Gui.Answer(() => Assert.False(frm.DxfRead2(cut)), Gui.Ok));
+        Assert.Equal(new[] { "DXF（3D）ファイルの読込み", "DXF" }, Gui.Answer(() => Assert.False(frm.DxfRead3(cut)), Gui.Ok));
         Assert.Equal(0, frm.Sokuten.GetCount());
         frm.Dispose();
     }

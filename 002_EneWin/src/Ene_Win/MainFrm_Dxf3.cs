@@ -169,6 +169,7 @@ namespace Ene_Win
                                     while (true)
                                     {
                                         rbuf = sr.ReadLine();
+                                        if (rbuf == null) throw new EndOfStreamException();
                                         ret = Convert.ToInt32(rbuf);
 
                                         rbuf = sr.ReadLine();
@@ -891,6 +892,7 @@ namespace Ene_Win
                                     while (true)
                                     {
                                         rbuf = sr.ReadLine();
+                                        if (rbuf == null) throw new EndOfStreamException();
                                         ret = Convert.ToInt32(rbuf);
                                         rbuf = sr.ReadLine();
                                         if (ret == 40) //半径

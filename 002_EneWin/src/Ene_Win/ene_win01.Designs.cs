@@ -155,6 +155,7 @@ namespace Ene_Win
 										if(String.Compare(s1, 0, "LAYER", 0, 5) != 0) break;
 										while(true)	{
 											s1 = sr1.ReadLine();
+											if(s1 == null) throw new EndOfStreamException();
 											k = Convert.ToInt32(s1);
 											s1 = sr1.ReadLine();
 											if(k == 2) break;
@@ -295,6 +296,7 @@ namespace Ene_Win
 									sx = sy = qx = qy = 0;
 									while(true)	{
 										s1 = sr1.ReadLine();
+										if(s1 == null) throw new EndOfStreamException();
 										k = Convert.ToInt32(s1);
 										s1 = sr1.ReadLine();
 										// Group 21 must come last among 8/10/20/11. Its value is
