@@ -267,6 +267,26 @@ public class EneFrmSettingsTests
         var frm = EneSite.Project(out _);
         var ene = EneSite.Document(frm);
         Assert.Equal(20, ene.CalArea[0].GetMeshPitch());
+        // a mesh pitch of 0 is refused on OK, and the pitch is kept
+        string text = null;
+        Form nami = null;
+        Gui.Answer(() => Gui.Click(ene, "波条件ToolStripMenuItem"), f =>
+        {
+            nami = f;
+            ((SysNami)f).txtMPit0.Text = "0";
+            f.ValidateChildren();
+            f.BeginInvoke((Action)(() => Gui.Ok(f)));
+        }, f =>
+        {
+            text = EneSite.Text(f);
+            f.Close();
+            // キャンセル once the refused close has returned
+            var later = new Timer { Interval = 200 };
+            later.Tick += (s, e) => { later.Dispose(); Gui.Field<Button>(nami, "btnCancel").PerformClick(); };
+            later.Start();
+        });
+        Assert.Equal("メッシュピッチは正数を指定して下さい。", text);
+        Assert.Equal(20, ene.CalArea[0].GetMeshPitch());
         Gui.Answer(() => Gui.Click(ene, "図面条件ToolStripMenuItem"), f => { ((Sys_Zumen)f).cmbCurZmnNo.SelectedIndex = 1; Gui.Ok(f); });
         Assert.Equal(1, ene.Ene_Inf.CurZmnNo);
         Gui.Answer(() => Gui.Click(ene, "図面条件ToolStripMenuItem"), f => { ((Sys_Zumen)f).cmbCurZmnNo.SelectedIndex = 0; Gui.Ok(f); });

@@ -1455,7 +1455,7 @@ namespace Ene_Win
 					err_mem = null;
 					return;
 				}
-				if (this.M_Pit < 0.0001)
+				if (System.Convert.ToDouble(this.txtMPit0.Text) < 0.0001)
 				{
 					MessageBox.Show("メッシュピッチは正数を指定して下さい。",
 						Application.ProductName,
@@ -1952,7 +1952,7 @@ namespace Ene_Win
 		{
 			double d;
 
-			d = System.Convert.ToDouble(((System.Windows.Forms.TextBox)sender).Text);
+			d = GlobalObjects.conv_stod(((System.Windows.Forms.TextBox)sender).Text);
 			((System.Windows.Forms.TextBox)sender).Text = string.Format("{0:0.0}", d);
 		}
 
@@ -1963,7 +1963,7 @@ namespace Ene_Win
 		{
 			double d;
 
-			d = System.Convert.ToDouble(((System.Windows.Forms.TextBox)sender).Text);
+			d = GlobalObjects.conv_stod(((System.Windows.Forms.TextBox)sender).Text);
 			((System.Windows.Forms.TextBox)sender).Text = string.Format("{0:0.00}", d);
 		}
 
@@ -1974,7 +1974,7 @@ namespace Ene_Win
 		{
 			double d;
 
-			d = System.Convert.ToDouble(((System.Windows.Forms.TextBox)sender).Text);
+			d = GlobalObjects.conv_stod(((System.Windows.Forms.TextBox)sender).Text);
 			((System.Windows.Forms.TextBox)sender).Text = string.Format("{0:0.00}", d);
 			txtT0_change();
 		}
@@ -1996,7 +1996,7 @@ namespace Ene_Win
 		{
 			double d;
 
-			d = System.Convert.ToDouble(((System.Windows.Forms.TextBox)sender).Text);
+			d = GlobalObjects.conv_stod(((System.Windows.Forms.TextBox)sender).Text);
 			((System.Windows.Forms.TextBox)sender).Text = string.Format("{0:0.000}", d);
 		}
 
