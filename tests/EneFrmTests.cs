@@ -287,7 +287,17 @@ public class EneFrmSettingsTests
         });
         Assert.Equal("メッシュピッチは正数を指定して下さい。", text);
         Assert.Equal(20, ene.CalArea[0].GetMeshPitch());
-        Gui.Answer(() => Gui.Click(ene, "図面条件ToolStripMenuItem"), f => { ((Sys_Zumen)f).cmbCurZmnNo.SelectedIndex = 1; Gui.Ok(f); });
+        Gui.Answer(() => Gui.Click(ene, "図面条件ToolStripMenuItem"), f =>
+        {
+            var d = (Sys_Zumen)f;
+            d.cmbCurZmnNo.SelectedIndex = 1;
+            // a box left with letters holds the window until it is mended
+            string top = d.txtMTop.Text;
+            d.txtMTop.Text = "abc";
+            Assert.False(d.ValidateChildren());
+            d.txtMTop.Text = top;
+            Gui.Ok(f);
+        });
         Assert.Equal(1, ene.Ene_Inf.CurZmnNo);
         Gui.Answer(() => Gui.Click(ene, "図面条件ToolStripMenuItem"), f => { ((Sys_Zumen)f).cmbCurZmnNo.SelectedIndex = 0; Gui.Ok(f); });
         Gui.Click(ene, "全体ToolStripMenuItem");

@@ -85,7 +85,13 @@ public partial class C2DdxfDlg : Form
 	{
 		if (curNo < 0)
 			return;
-		LYh[curNo] = Convert.ToDouble(this.txtLYh.Text);
+		double h;
+		if (!double.TryParse(this.txtLYh.Text, out h))
+		{
+			e.Cancel = true;
+			return;
+		}
+		LYh[curNo] = h;
 		this.lvwLayer.Items[curNo].SubItems[2].Text = LYh[curNo].ToString();
 	}
 

@@ -173,21 +173,36 @@ namespace Ene_Win
 
         private void txtMTop_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            double work = Convert.ToDouble(((TextBox)sender).Text);
+            double work;
+            if (!double.TryParse(((TextBox)sender).Text, out work))
+            {
+                e.Cancel = true;
+                return;
+            }
 
             ((TextBox)sender).Text = string.Format("{0:0}", work);
         }
 
         private void txtZumenX_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            double work = Convert.ToDouble(((TextBox)sender).Text);
+            double work;
+            if (!double.TryParse(((TextBox)sender).Text, out work))
+            {
+                e.Cancel = true;
+                return;
+            }
 
             ((TextBox)sender).Text = string.Format("{0:0.000}", work);
         }
 
         private void txtDepPit_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            double work = Convert.ToDouble(((TextBox)sender).Text);
+            double work;
+            if (!double.TryParse(((TextBox)sender).Text, out work))
+            {
+                e.Cancel = true;
+                return;
+            }
 
             ((TextBox)sender).Text = string.Format("{0:0.0}", work);
         }
@@ -219,7 +234,12 @@ namespace Ene_Win
 
         private void txtKDH_DspH_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            double work = Convert.ToDouble(((TextBox)sender).Text);
+            double work;
+            if (!double.TryParse(((TextBox)sender).Text, out work))
+            {
+                e.Cancel = true;
+                return;
+            }
 
             ((TextBox)sender).Text = string.Format("{0:0.0}", work);
         }
