@@ -152,7 +152,11 @@ namespace Ene_Win
             dlg.txtPointY9.Text = String.Format("{0:0.000}", zoku.GetPoint().y);
             // Nothing is written back unless the user presses OK. Cancel discards every field of
             // the dialog.
-            if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK
+                && IsAllDouble(dlg.txtPointX0, dlg.txtPointY0, dlg.txtPointX1, dlg.txtPointY1, dlg.txtPointX2, dlg.txtPointY2,
+                    dlg.txtPointX3, dlg.txtPointY3, dlg.txtPointX4, dlg.txtPointY4, dlg.txtPointX5, dlg.txtPointY5,
+                    dlg.txtPointX6, dlg.txtPointY6, dlg.txtPointX7, dlg.txtPointY7, dlg.txtPointX8, dlg.txtPointY8,
+                    dlg.txtPointX9, dlg.txtPointY9))
             {
                 Gamen.SetAngle(-Convert.ToDouble(dlg.txtTikAngle.Text));
                 ((MainFrm)MdiParent).Tik_Inf.TikAngle = Gamen.GetAngle();
@@ -182,7 +186,7 @@ namespace Ene_Win
                 // kept.
                 zoku.SetName(dlg.txtName0.Text.TrimEnd(null));
                 // Coordinates are parsed straight from the text boxes. Input that does not parse
-                // throws, leaving points 0 to N-1 already updated and the count not yet set.
+                // is rejected before anything is written back.
                 zoku.SetPoint(new CPointD(Convert.ToDouble(dlg.txtPointX0.Text), Convert.ToDouble(dlg.txtPointY0.Text)));
                 zoku = ((MainFrm)MdiParent).Sansyutu.GetZokusei(1);
                 if (dlg.chkPenNo1.Checked == false)
@@ -317,7 +321,9 @@ namespace Ene_Win
             dlg.txtHansya7.Text = String.Format("{0:0.00}", ((MainFrm)MdiParent).Tik_Inf.Hansya[7]);
             dlg.txtHansya8.Text = String.Format("{0:0.00}", ((MainFrm)MdiParent).Tik_Inf.Hansya[8]);
             dlg.txtHansya9.Text = String.Format("{0:0.00}", ((MainFrm)MdiParent).Tik_Inf.Hansya[9]);
-            if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK)
+            if (dlg.ShowDialog() == System.Windows.Forms.DialogResult.OK
+                && IsAllDouble(dlg.txtHansya0, dlg.txtHansya1, dlg.txtHansya2, dlg.txtHansya3, dlg.txtHansya4,
+                    dlg.txtHansya5, dlg.txtHansya6, dlg.txtHansya7, dlg.txtHansya8, dlg.txtHansya9))
             {
                 dWk= Convert.ToDouble(dlg.txtHansya0.Text);
                 // A value is stored only when it differs by more than 0.001. This keeps the
@@ -359,6 +365,15 @@ namespace Ene_Win
                 pictureBox1.Refresh();
             }
             dlg.Dispose();
+        }
+
+        private static bool IsAllDouble(params Control[] boxes)
+        {
+            double d;
+            foreach (Control c in boxes)
+                if (!double.TryParse(c.Text, out d))
+                    return false;
+            return true;
         }
 
         private void 点追加ToolStripMenuItem_Click(System.Object sender, System.EventArgs e)
