@@ -1,5 +1,6 @@
 // Stand-in for the outside library EviLib3: only the enum of window modes that Ene_Win compares
-// with EneFrm.Disp_Sw. Values are those of the contour-edit modes set in EneFrm.8.cs.
+// with EneFrm.Disp_Sw. Values are those of the contour-edit modes set in
+// EneFrm.ContourAndMapMenu.cs.
 namespace EviLib3
 {
     public enum EVENT_AREA

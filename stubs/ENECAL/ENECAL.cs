@@ -10,8 +10,9 @@
 // height is limited to 0.78 of the depth and the cell is marked as breaking in the .sai.
 //
 // Input: enecal.dec in the working folder (or the .dec named as the first argument), which names
-// <file>; <file>.cal, as Make_CalData (EneFrm.7.cs) writes them. Output: <file>.kka and <file>.sai,
-// one line per grid cell of the .cal in its order, which is the order CalDat_Read walks.
+// <file>; <file>.cal, as Make_CalData (EneFrm.WaveCalculation.cs) writes them. Output: <file>.kka
+// and <file>.sai, one line per grid cell of the .cal in its order, which is the order CalDat_Read
+// walks.
 //   .kka: row, column, depth, H/H0, H0'/H0 (= H / (Ks H0)), Ks, wave length, direction
 //   .sai: row, column, breaking (1) or not (0)
 // Dry cells (depth 0 or less: land, unknown depth, boundary codes) get zero heights and no breaking.
