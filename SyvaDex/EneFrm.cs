@@ -2813,7 +2813,7 @@ ref int prgpre, int prgmax, PrgrsDlg dlg)
         // ==================================================================================
         public bool OpenDocument1(string filename)
         {
-            bool koukaitekiVer;
+            bool flag;
             int lCount;
             int i, j;
 
@@ -2821,7 +2821,7 @@ ref int prgpre, int prgmax, PrgrsDlg dlg)
 
             BinaryReader rs = new BinaryReader(File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite), Encoding.GetEncoding("Shift_JIS"));
 
-            koukaitekiVer = false;
+            flag = false;
 
             try
             {
@@ -3070,7 +3070,7 @@ ref int prgpre, int prgmax, PrgrsDlg dlg)
                 {
                     Slope.Read(rs, pVer);
                 }
-                koukaitekiVer = true;
+                flag = true;
             }
             catch (OutOfMemoryException)
             {
@@ -3084,17 +3084,17 @@ ref int prgpre, int prgmax, PrgrsDlg dlg)
 
             // The depth file is read only after the main file is read fully and at least one area
             // exists. A missing dpt file still counts as success.
-            if (koukaitekiVer && (CalACnt > 0))
-                koukaitekiVer = DptRead(filename);
+            if (flag && (CalACnt > 0))
+                flag = DptRead(filename);
 
-            return koukaitekiVer;
+            return flag;
         }
         // ==================================================================================
         // SaveDocument1 メソッドの新しいバージョン　（v0.98のデータ）
         // ==================================================================================
         public bool SaveDocument1(string filename)
         {
-            bool koukaitekiVer = false;
+            bool flag = false;
             int i, j;
 
             try
@@ -3138,7 +3138,7 @@ ref int prgpre, int prgmax, PrgrsDlg dlg)
 
                     Slope.Write(wr, GlobalObjects.ENE_VER_NUMBER);
 
-                    koukaitekiVer = true;
+                    flag = true;
                 }
             }
             catch
@@ -3279,17 +3279,17 @@ ref int prgpre, int prgmax, PrgrsDlg dlg)
             catch { }
 
             // The depth file is written only when areas exist. Its result becomes the return value.
-            if (koukaitekiVer && (CalACnt > 0))
-                koukaitekiVer = DptWrite(filename);
+            if (flag && (CalACnt > 0))
+                flag = DptWrite(filename);
 
-            return koukaitekiVer;
+            return flag;
         }
         // ==================================================================================
         // DptRead  水深および屈折計算データの読み込みメソッド
         // ==================================================================================
         public bool DptRead(string filename)
         {
-            bool koukaitekiVer = false;
+            bool flag = false;
             int i, j, k;
             int lVer;
             string wfile = filename;
@@ -3481,7 +3481,7 @@ ref int prgpre, int prgmax, PrgrsDlg dlg)
                         HCheckLine[k].SetMaxKDH(hmax);
                     }
 
-                    koukaitekiVer = true;
+                    flag = true;
                 }
                 catch (OutOfMemoryException)
                 {
@@ -3496,9 +3496,9 @@ ref int prgpre, int prgmax, PrgrsDlg dlg)
                 }
             }
             else
-                koukaitekiVer = true;
+                flag = true;
 
-            return koukaitekiVer;
+            return flag;
         }
         // ==================================================================================
         // DptWrite  水深および屈折計算データの書き込みメソッド
