@@ -91,8 +91,8 @@ namespace Ene_Win
             Line_se[1] = PNo;
 
             // line_kensaku only rejects a line stored as (p2 start, p1 end), so passing (max, min)
-            // finds an existing line only when it was stored from the higher to the lower point
-            // number; a line stored in the other direction is not caught here.
+            // finds an existing line stored from the lower to the higher point number, the order
+            // in which AddLine stores every line.
             if (0 > line_kensaku(Math.Max(Line_se[0], Line_se[1]), Math.Min(Line_se[0], Line_se[1])))
             {
                 return;
