@@ -373,16 +373,11 @@ namespace Ene_Win
 			// A missing file returns false without a message.
 			if(System.IO.File.Exists(filename)){
 				int version;		//データファイルバージョン
-    			// The stream is opened before the try so the finally block can always close it.
-    			BinaryReader br;
-    			try{
-    				br = new BinaryReader(System.IO.File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite),System.Text.Encoding.GetEncoding("shift_jis"));
-    			}
-    			catch{
-					MessageBox.Show("データファイルを読み込めません。", "エラー", MessageBoxButtons.OK);
-					return res;
-    			}
+    			// The stream is opened inside the try, so a file that cannot be opened gets the same
+    			// message as one that cannot be read; the finally block closes it when it was opened.
+    			BinaryReader br = null;
 				try{
+    				br = new BinaryReader(System.IO.File.Open(filename, FileMode.Open, FileAccess.Read, FileShare.ReadWrite),System.Text.Encoding.GetEncoding("shift_jis"));
 				    int	  i;
 				    int j;
 				    int k;
@@ -461,7 +456,7 @@ namespace Ene_Win
 					MessageBox.Show("データファイルを読み込めません。", "エラー", MessageBoxButtons.OK);
 				}
 				finally{
-	    			br.Close();
+	    			if(br != null) br.Close();
 				}
 			}
 		    return res;
