@@ -48,14 +48,13 @@ static class EneSite
     {
         Gui.NewDocument(frm);
         var ene = (EneFrm)frm.ActiveMdiChild;
-        Gui.Answer(() => Gui.Click(ene, "波条件ToolStripMenuItem"), f =>
-        {
-            ((SysNami)f).txtMPit0.Text = "20";
-            f.ValidateChildren();
-            Gui.Ok(f);
-        });
+        Conditions(ene, s => s.txtMPit0.Text = "20");
         return ene;
     }
+
+    /// <summary>波条件 with the values that set puts in, validated as on leaving each box, then OK.</summary>
+    public static void Conditions(EneFrm ene, Action<SysNami> set) =>
+        Gui.Answer(() => Gui.Click(ene, "波条件ToolStripMenuItem"), f => { set((SysNami)f); f.ValidateChildren(); Gui.Ok(f); });
 
     /// <summary>計算領域追加 by a drag: area 0 over the shore, area 1 (pitch 40) offshore of it.</summary>
     public static void Areas(EneFrm ene, int count)

@@ -22,13 +22,9 @@ static class WaveSite
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, f), Path.Combine(Dir, f));
         frm.Sansyutu.GetZokusei(frm.Sansyutu.AddSansyutu(500, 400)).SetName("P1");
         var ene = EneSite.Computed(frm, areas);
-        Conditions(ene, s => { s.txtH0.Text = "2.00"; s.txtT0.Text = "8.00"; s.rdoBreakerFlag1.Checked = breaking; s.rdoBreakerFlag0.Checked = !breaking; });
+        EneSite.Conditions(ene, s => { s.txtH0.Text = "2.00"; s.txtT0.Text = "8.00"; s.rdoBreakerFlag1.Checked = breaking; s.rdoBreakerFlag0.Checked = !breaking; });
         return ene;
     }
-
-    public static void Conditions(EneFrm ene, Action<SysNami> set) =>
-        Gui.Answer(() => Gui.Click(ene, "波条件ToolStripMenuItem"), f => { set((SysNami)f); f.ValidateChildren(); Gui.Ok(f); });
-
 
     /// <summary>Four clicks round (x0, y0)-(x1, y1), then the right click that deletes what lies inside, confirmed.</summary>
     public static string[] DeleteInside(EneFrm ene, double x0, double y0, double x1, double y1)
@@ -246,7 +242,7 @@ public class WaveTests
         var ene = WaveSite.Depths(out var frm);
         foreach (int ma in new[] { 10, 100, 190, 280 })
         {
-            WaveSite.Conditions(ene, s => { s.rdoAngleFlag1.Checked = true; s.txtZumenAngle.Text = "0.0"; s.rdoMSw1.Checked = true; s.txtMA.Text = ma.ToString(); });
+            EneSite.Conditions(ene, s => { s.rdoAngleFlag1.Checked = true; s.txtZumenAngle.Text = "0.0"; s.rdoMSw1.Checked = true; s.txtMA.Text = ma.ToString(); });
             ene.CalMAngle(out int quadrant);
             Assert.Equal(ma / 90, quadrant);
             WaveSite.Calculate(ene);
@@ -265,7 +261,7 @@ public class WaveTests
     public void PseudoOffshoreIterationNeedsOnePointAndRerunsTheEngineWithNewDirectionAndHeight()
     {
         var ene = WaveSite.Depths(out var frm);
-        WaveSite.Conditions(ene, s => s.rdoMSw1.Checked = true);
+        EneSite.Conditions(ene, s => s.rdoMSw1.Checked = true);
         Assert.Equal(new[] { "地形条件" }, Gui.Answer(() => Gui.Click(ene, "準沖波繰り返し計算ToolStripMenuItem")));
 
         // the steps that the iteration repeats behind its first, licence-checked, calculation
